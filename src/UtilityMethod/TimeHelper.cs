@@ -1,0 +1,36 @@
+using System;
+
+namespace DorriRo.Core.UtilityMethod
+{
+    public class TimeHelper
+    {
+        /// <summary>
+        /// 时间戳转时间
+        /// </summary>
+        /// <param name="utcTime"></param>
+        /// <returns></returns>
+        public static DateTime UtcTimeToDateTime(long utcTime)
+        {
+            // An Unspecified epoch is treated as UTC and shifted by the current offset. At UTC+8,
+            // 0 gives 1970-01-01 08:00 local.
+            DateTime dateTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1, 0, 0, 0));
+            dateTime = dateTime.AddSeconds(utcTime);
+
+            return dateTime;
+        }
+        /// <summary>
+        /// 时间转时间戳
+        /// </summary>
+        /// <param name="dtTime"></param>
+        /// <returns></returns>
+        public static long DateTimeToUtcTime(DateTime dtTime)
+        {
+            long utcTime = 0;
+            DateTime dateTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1, 0, 0, 0));
+            TimeSpan ts = dtTime - dateTime;
+            // The input is read as local time, and fractional seconds are truncated toward zero.
+            utcTime = (long)ts.TotalSeconds;
+            return utcTime;
+        }
+    }
+}
