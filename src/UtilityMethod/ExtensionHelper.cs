@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using System.Windows.Media;
 using DorriRo.Core.ViewModels;
 using DorriRo.Model.Record;
 
@@ -157,6 +158,19 @@ namespace DorriRo.Core.UtilityMethod
         public static IEnumerable<T> TakeLast<T>(this System.Collections.ObjectModel.ObservableCollection<T> source, int N)
         {
             return ((IEnumerable<T>)source).Skip(Math.Max(0, ((IEnumerable<T>)source).Count() - N));
+        }
+
+        /// <summary>
+        /// 在视觉树中向上查找第一个 T 类型的父元素，找不到返回 null
+        /// </summary>
+        public static T FindVisualParent<T>(this DependencyObject obj) where T : DependencyObject
+        {
+            DependencyObject parent = VisualTreeHelper.GetParent(obj);
+            while (parent != null && !(parent is T))
+            {
+                parent = VisualTreeHelper.GetParent(parent);
+            }
+            return parent as T;
         }
 
         /// <summary>

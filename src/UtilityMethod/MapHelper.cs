@@ -98,8 +98,18 @@ namespace DorriRo.Core.UtilityMethod
         /// <returns></returns>
         public static List<T> GetRoundItems<T>(MapPoint center, List<T> source, double radius, string lonlatName = "")
         {
-            List<T> result = null;
-
+            List<T> result = new List<T>();
+            foreach (T item in source)
+            {
+                // 属性值为"经度,纬度"文本，读不出坐标的项不保留
+                string[] lonlat = System.Convert.ToString(ObjectHelper.GetFieldValue(lonlatName, item)).Split(',');
+                double lon, lat;
+                if (lonlat.Length == 2 && double.TryParse(lonlat[0], out lon) && double.TryParse(lonlat[1], out lat)
+                    && MapHelper.GetDistance(center.Lat, center.Lon, lat, lon) <= radius)
+                {
+                    result.Add(item);
+                }
+            }
             return result;
         }
 
@@ -115,8 +125,17 @@ namespace DorriRo.Core.UtilityMethod
         /// <returns></returns>
         public static List<T> GetRoundItems<T>(MapPoint center, List<T> source, double radius, string xName = "", string yName = "")
         {
-            List<T> result = null;
-
+            List<T> result = new List<T>();
+            foreach (T item in source)
+            {
+                double lon, lat;
+                if (double.TryParse(System.Convert.ToString(ObjectHelper.GetFieldValue(xName, item)), out lon)
+                    && double.TryParse(System.Convert.ToString(ObjectHelper.GetFieldValue(yName, item)), out lat)
+                    && MapHelper.GetDistance(center.Lat, center.Lon, lat, lon) <= radius)
+                {
+                    result.Add(item);
+                }
+            }
             return result;
         }
     }

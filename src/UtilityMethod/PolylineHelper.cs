@@ -90,7 +90,7 @@ namespace DorriRo.Core.UtilityMethod
                     }
                     if ((lon1 - lon2) == 0 || (lat1 - lat2) == 0)
                     {
-                        if ((lon1 - lon2) == 0)
+                        if ((lat1 - lat2) == 0)
                         {
                         }
                         else

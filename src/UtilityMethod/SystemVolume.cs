@@ -22,7 +22,7 @@ namespace DorriRo.Core.UtilityMethod
         {
             // The scalar runs from 0 to 1 and is reported as a percentage. For example, 0.456
             // gives 46.
-            get => Convert.ToInt32(device.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
+            get => System.Convert.ToInt32(device.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
         }
         public static int SetVolume
         //设置系统音量

@@ -82,7 +82,7 @@ namespace DorriRo.Core.UtilityMethod
                         if (null != pr)
                         {
                             //给反射出来的属性对象赋值
-                            pr.SetValue(obj, Convert.ChangeType(item.Value.ToString(), pr.PropertyType), null);
+                            pr.SetValue(obj, System.Convert.ChangeType(item.Value.ToString(), pr.PropertyType), null);
                         }
                     }
                     return (T)obj;
@@ -228,7 +228,7 @@ namespace DorriRo.Core.UtilityMethod
                         if (null != pr)
                         {
                             //给反射出来的属性对象赋值
-                            pr.SetValue(obj, Convert.ChangeType(item.Value.ToString(), pr.PropertyType), null);
+                            pr.SetValue(obj, System.Convert.ChangeType(item.Value.ToString(), pr.PropertyType), null);
                         }
                     }
                     return obj;
