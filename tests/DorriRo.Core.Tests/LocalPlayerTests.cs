@@ -29,7 +29,7 @@ namespace DorriRo.Core.Tests
                 string playerFolder = Path.Combine(folder.Path, "XSLocalPlayer");
                 Directory.CreateDirectory(playerFolder);
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XSLocalPlayer", "XSLocalPlayer.exe"), Path.Combine(playerFolder, "XSLocalPlayer.exe"));
-                Environment.SetEnvironmentVariable("PATH", playerFolder + ":" + oldPath);
+                Environment.SetEnvironmentVariable("PATH", playerFolder + Path.PathSeparator + oldPath);
                 string played = Path.Combine(playerFolder, "played.txt");
                 try
                 {
