@@ -89,8 +89,7 @@ namespace DorriRo.Core.Convert
             }
             else
             {
-                // Odd rows get a Color rather than a Brush.
-                return Colors.Transparent;
+                return Brushes.Transparent;
             }
         }
 

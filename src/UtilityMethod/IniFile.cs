@@ -63,7 +63,7 @@ namespace DorriRo.Core.UtilityMethod
             iniPath = INIPath;
 
             // Creating the empty file here marks it as new, which makes the read with a default
-            // value write that default back.
+            // value write that default to a missing key.
             if (!File.Exists(iniPath))
             {
                 //判断文件是否存在
@@ -105,16 +105,16 @@ namespace DorriRo.Core.UtilityMethod
         /// <param name="Key">键</param>
         public string IniReadValue(string Section, string Key, string defaultValue)
         {
-            //写入默认值
-            if (!iniExists)
-            {
-                // Defaults are written only to a file this instance created, so a new file ends up
-                // listing every key read with a default. In an existing file a missing key returns
-                // the default without being added.
-                IniWriteValue(Section, Key, defaultValue);
-            }
             var temp = new StringBuilder(500);
             int i = GetPrivateProfileString(Section, Key, defaultValue, temp, 500, this.iniPath);
+            //写入默认值
+            if (!iniExists && temp.ToString() == defaultValue)
+            {
+                // Defaults are written only to a file this instance created, so a new file ends up
+                // listing every key read with a default; a value already written there is kept. In
+                // an existing file a missing key returns the default without being added.
+                IniWriteValue(Section, Key, defaultValue);
+            }
             return temp.ToString();
 
 

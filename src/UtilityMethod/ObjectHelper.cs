@@ -15,7 +15,8 @@ namespace DorriRo.Core.UtilityMethod
         /// <returns></returns>
         public static object CopyObject(object obj)
         {
-            // Deep copy by reflection over public fields and public properties that can be set.
+            // Deep copy by reflection over public instance fields and public properties that can be
+            // set; static members and constants are left alone.
             // The type needs a public parameterless constructor, because Activator.CreateInstance
             // is used. The object graph must be acyclic, since a reference back to an ancestor
             // makes the recursion run without end.
@@ -34,7 +35,7 @@ namespace DorriRo.Core.UtilityMethod
             else
             {
                 result = Activator.CreateInstance(objType);
-                MemberInfo[] objMembers = obj.GetType().GetMembers();
+                MemberInfo[] objMembers = obj.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance);
                 foreach (MemberInfo item in objMembers)
                 {
                     if (item.MemberType == MemberTypes.Field)
@@ -55,10 +56,10 @@ namespace DorriRo.Core.UtilityMethod
                     else if (item.MemberType == MemberTypes.Property)
                     {
                         PropertyInfo myProperty = (PropertyInfo)item;
-                        // Properties with no public setter are skipped and keep the values the
-                        // constructor gave them.
+                        // Properties with no public setter, and indexers such as a list's items, are
+                        // skipped and keep the values the constructor gave them.
                         MethodInfo info = myProperty.GetSetMethod(false);
-                        if (info != null)
+                        if (info != null && myProperty.GetIndexParameters().Length == 0)
                         {
                             object objProperty = myProperty.GetValue(obj, null);
                             if (objProperty is ICloneable)

@@ -79,8 +79,9 @@ namespace DorriRo.Core.UtilityMethod
                     lon2 = points[i + 1].X;
                     lat2 = points[i + 1].Y;
                 }
-                // The edge spans the point's latitude, ends included.
-                if (((Alat - lat1) * (Alat - lat2)) <= 0)
+                // The edge spans the point's latitude. An end on it counts only for the edge that
+                // goes above it, so a vertex shared by two edges is crossed once.
+                if ((lat1 > Alat) != (lat2 > Alat))
                 {
                     bool xb = false;
                     // xb marks an edge that rises with longitude, which gives kx a positive slope.

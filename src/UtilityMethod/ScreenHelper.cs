@@ -95,6 +95,7 @@ namespace DorriRo.Core.UtilityMethod
              new System.Drawing.Rectangle(0, 0, window.Width, window.Height),
              new System.Drawing.Rectangle(window.X, window.Y, window.Width, window.Height),
              System.Drawing.GraphicsUnit.Pixel);
+                wordGraphics.Dispose();
                 return wordBitmap;
             }
             return null;
@@ -112,7 +113,9 @@ namespace DorriRo.Core.UtilityMethod
             Thread.Sleep(1000);
             if (System.Windows.Forms.Clipboard.ContainsImage())
             {
-                System.Drawing.Image image = cutPicture(System.Windows.Forms.Clipboard.GetImage(), rect);  //原始图像
+                System.Drawing.Image image;
+                using (System.Drawing.Image screen = System.Windows.Forms.Clipboard.GetImage())
+                    image = cutPicture(screen, rect);  //原始图像
                 if (image == null)
                 {
                     Console.WriteLine("clipboard doesn't contain picture");
@@ -121,7 +124,7 @@ namespace DorriRo.Core.UtilityMethod
                 // The name has one-second resolution, so two captures in the same second write to
                 // the same file.
                 string ImagePath = SysConsts.DefaultImagePath + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".jpg";//加载路径 
-                image.Save(ImagePath);
+                image.Save(ImagePath, System.Drawing.Imaging.ImageFormat.Jpeg);
                 //储存图片
                 Thread.Sleep(500);
                 if (File.Exists(ImagePath))

@@ -11,10 +11,10 @@ namespace DorriRo.Core.UtilityMethod
         /// <returns></returns>
         public static DateTime UtcTimeToDateTime(long utcTime)
         {
-            // An Unspecified epoch is treated as UTC and shifted by the current offset. At UTC+8,
-            // 0 gives 1970-01-01 08:00 local.
-            DateTime dateTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1, 0, 0, 0));
-            dateTime = dateTime.AddSeconds(utcTime);
+            // The UTC instant is shifted by the offset in force at that time, daylight saving
+            // included. At UTC+8, 0 gives 1970-01-01 08:00 local.
+            DateTime dateTime = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            dateTime = dateTime.AddSeconds(utcTime).ToLocalTime();
 
             return dateTime;
         }
@@ -26,9 +26,10 @@ namespace DorriRo.Core.UtilityMethod
         public static long DateTimeToUtcTime(DateTime dtTime)
         {
             long utcTime = 0;
-            DateTime dateTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1, 0, 0, 0));
-            TimeSpan ts = dtTime - dateTime;
-            // The input is read as local time, and fractional seconds are truncated toward zero.
+            DateTime dateTime = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            TimeSpan ts = dtTime.ToUniversalTime() - dateTime;
+            // An Unspecified input is read as local time, and fractional seconds are truncated
+            // toward zero.
             utcTime = (long)ts.TotalSeconds;
             return utcTime;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using DorriRo.Core.Amination;
 using DorriRo.Core.Commands;
@@ -19,6 +20,7 @@ namespace DorriRo.Core.Tests
         [DataContract]
         public class Camera
         {
+            public const string Kind = "camera";
             [DataMember]
             public string Id;
             [DataMember]
@@ -26,6 +28,7 @@ namespace DorriRo.Core.Tests
             [DataMember]
             public Part Lens { get; set; }
             public string Model { get; } = "default";
+            public List<string> Tags { get; set; }
         }
 
         [Fact]
@@ -33,6 +36,9 @@ namespace DorriRo.Core.Tests
         {
             Assert.Equal(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc), TimeHelper.UtcTimeToDateTime(0).ToUniversalTime());
             Assert.Equal(1765700000, TimeHelper.DateTimeToUtcTime(TimeHelper.UtcTimeToDateTime(1765700000)));
+            // 夏令时期间的时间戳按当时的时差换算（mono.runsettings 设 TZ=Europe/Berlin）
+            Assert.Equal(DateTimeOffset.FromUnixTimeSeconds(1751328000).LocalDateTime, TimeHelper.UtcTimeToDateTime(1751328000));
+            Assert.Equal(1751328000, TimeHelper.DateTimeToUtcTime(DateTimeOffset.FromUnixTimeSeconds(1751328000).LocalDateTime));
         }
 
         [Fact]
@@ -47,10 +53,11 @@ namespace DorriRo.Core.Tests
         [Fact]
         public void CopyObject_CopiesFieldsAndSettableProperties()
         {
-            var camera = new Camera { Id = "c1", Channel = 3, Lens = new Part { Name = "wide" } };
+            var camera = new Camera { Id = "c1", Channel = 3, Lens = new Part { Name = "wide" }, Tags = new List<string> { "gate" } };
             var copy = (Camera)ObjectHelper.CopyObject(camera);
             Assert.Equal(new object[] { "c1", 3, "wide", "default" }, new object[] { copy.Id, copy.Channel, copy.Lens.Name, copy.Model });
             Assert.NotSame(camera.Lens, copy.Lens);
+            Assert.NotSame(camera.Tags, copy.Tags);
         }
 
         [Fact]

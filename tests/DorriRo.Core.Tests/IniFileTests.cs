@@ -29,8 +29,11 @@ namespace DorriRo.Core.Tests
             using (TestFolder folder = new TestFolder())
             {
                 string created = Path.Combine(folder.Path, "New.ini");
-                Assert.Equal("5", new IniFile(created).IniReadValue("Play", "Speed", "5"));
+                IniFile newIni = new IniFile(created);
+                Assert.Equal("5", newIni.IniReadValue("Play", "Speed", "5"));
                 Assert.Contains("Speed=5", File.ReadAllText(created));
+                newIni.IniWriteValue("Play", "Speed", "2");
+                Assert.Equal("2", newIni.IniReadValue("Play", "Speed", "5"));
 
                 string existing = Path.Combine(folder.Path, "Old.ini");
                 File.WriteAllText(existing, "[Play]\nMode=1\n");
