@@ -18,24 +18,24 @@ namespace DorriRo.Core.Amination
         /// runs along each line, and a second arrow image fades in on every 5 s cycle.
         /// </summary>
         private Canvas _canvas = null;
-        private double _arrorwHeight = 24;
-        private double _arrorwWidth = 44;
+        private double _arrowHeight = 24;
+        private double _arrowWidth = 44;
         private double _x = 0;
         private double _y = 0;
         private double _lineWidth = 2;
         private double _ellipseWidth = 8;
         private double _ellipseOffsetX = 0;
         private double _ellipseOffsetY = 2;
-        private double _LeftlineOffsetX = 0;
-        private double _LeftlineOffsetY = 0;
+        private double _leftLineOffsetX = 0;
+        private double _leftLineOffsetY = 0;
         private double _rightLineOffsetX = 0;
-        private double _rightLienOffsetY = 0;
+        private double _rightLineOffsetY = 0;
         private double _bothSides = 13;
         private double _bothHeight = 30;
         private double _canvasWidth = 0;
         private double _canvasHeight = 0;
-        private SolidColorBrush _linebursh = null;
-        private Brush _ellipseFillBursh = null;
+        private SolidColorBrush _lineBrush = null;
+        private Brush _ellipseFillBrush = null;
         private Duration _duration = new Duration(TimeSpan.FromSeconds(5));
         private Path _leftPath = null;
         private Path _rightPath = null;
@@ -44,7 +44,7 @@ namespace DorriRo.Core.Amination
         private TranslateTransform _tranLeft = new TranslateTransform();
         private TranslateTransform _tranRight = new TranslateTransform();
         private Image _imageDefault = null;
-        private Image _imageHight = null;
+        private Image _imageHighlight = null;
         private Storyboard _storyboard = null;
         private bool _isLoaded = false;
 
@@ -55,20 +55,20 @@ namespace DorriRo.Core.Amination
         public SenceAnimation(Canvas canvas)
         {
             _canvas = canvas;
-            _LeftlineOffsetX = 5;
+            _leftLineOffsetX = 5;
             _rightLineOffsetX = 2.5;
             _ellipseWidth = 16;
             _ellipseOffsetY = _ellipseWidth / 2;
             var colorA = ColorConverter.ConvertFromString("#14d1d1");
             var colorB = ColorConverter.ConvertFromString("#00feff");
-            _linebursh = new SolidColorBrush((Color)colorA);
+            _lineBrush = new SolidColorBrush((Color)colorA);
             // The fill fades from opaque cyan at the center to fully transparent at the edge,
             // which makes the dot look like a glow rather than a hard circle.
             var opacityBrush = new RadialGradientBrush();
             opacityBrush.GradientStops.Add(new GradientStop() { Color = Color.FromRgb(0, 254, 255), Offset = 0 });
             opacityBrush.GradientStops.Add(new GradientStop() { Color = Color.FromRgb(60, 254, 255), Offset = 0.4 });
             opacityBrush.GradientStops.Add(new GradientStop() { Color = Color.FromArgb(0, 0, 254, 255), Offset = 1 });
-            _ellipseFillBursh = opacityBrush;
+            _ellipseFillBrush = opacityBrush;
             _storyboard = new Storyboard();
         }
 
@@ -90,10 +90,10 @@ namespace DorriRo.Core.Amination
             }
             // With x = 400 and an arrow 44 wide, the images sit at left 378 and top -24, so the
             // arrow is centered on x just above the canvas top edge.
-            Canvas.SetLeft(_imageDefault, x - _arrorwWidth / 2);
-            Canvas.SetTop(_imageDefault, -1 * _arrorwHeight);
-            Canvas.SetLeft(_imageHight, x - _arrorwWidth / 2);
-            Canvas.SetTop(_imageHight, -1 * _arrorwHeight);
+            Canvas.SetLeft(_imageDefault, x - _arrowWidth / 2);
+            Canvas.SetTop(_imageDefault, -1 * _arrowHeight);
+            Canvas.SetLeft(_imageHighlight, x - _arrowWidth / 2);
+            Canvas.SetTop(_imageHighlight, -1 * _arrowHeight);
             // Rebuilding the timelines here lets the lines follow a new x. Begin then restarts
             // both dots from their starting points.
             CreateStoryboard();
@@ -103,13 +103,13 @@ namespace DorriRo.Core.Amination
         private void CreateItems()
         {
             _leftPath = new Path();
-            _leftPath.Stroke = _linebursh;
+            _leftPath.Stroke = _lineBrush;
             _leftPath.StrokeThickness = _lineWidth;
             Canvas.SetLeft(_leftPath, 0);
             Canvas.SetTop(_leftPath, 0);
 
             _rightPath = new Path();
-            _rightPath.Stroke = _linebursh;
+            _rightPath.Stroke = _lineBrush;
             _rightPath.StrokeThickness = _lineWidth;
             Canvas.SetLeft(_rightPath, 0);
             Canvas.SetTop(_rightPath, 0);
@@ -117,7 +117,7 @@ namespace DorriRo.Core.Amination
             _ellipseLeft = new Ellipse();
             _ellipseLeft.Width = _ellipseWidth;
             _ellipseLeft.Height = _ellipseWidth;
-            _ellipseLeft.Fill = _ellipseFillBursh;
+            _ellipseLeft.Fill = _ellipseFillBrush;
             // RenderTransformOrigin only affects scale and rotation, so it does not change where
             // the TranslateTransform places the dot.
             _ellipseLeft.RenderTransformOrigin = new Point(2, 2);
@@ -131,37 +131,37 @@ namespace DorriRo.Core.Amination
             _ellipseRight = new Ellipse();
             _ellipseRight.Width = _ellipseWidth;
             _ellipseRight.Height = _ellipseWidth;
-            _ellipseRight.Fill = _ellipseFillBursh;
+            _ellipseRight.Fill = _ellipseFillBrush;
             _ellipseRight.RenderTransformOrigin = new Point(2, 2);
             _ellipseRight.RenderTransform = _tranRight;
             Canvas.SetLeft(_ellipseRight, 0);
             Canvas.SetTop(_ellipseRight, 0);
             Panel.SetZIndex(_ellipseRight, 99);
-            var converation = new ImageSourceConverter();
+            var converter = new ImageSourceConverter();
             // Both images load the same resource from the DorriRo.Skin assembly. The second one
             // differs only because its opacity is animated.
-            var defaultScoruce = (ImageSource)converation.ConvertFromString("pack://application:,,,/DorriRo.Skin;component/Scenes/animationStart.png");
-            var scorceHight = (ImageSource)converation.ConvertFromString("pack://application:,,,/DorriRo.Skin;component/Scenes/animationStart.png");
+            var defaultSource = (ImageSource)converter.ConvertFromString("pack://application:,,,/DorriRo.Skin;component/Scenes/animationStart.png");
+            var highlightSource = (ImageSource)converter.ConvertFromString("pack://application:,,,/DorriRo.Skin;component/Scenes/animationStart.png");
             _imageDefault = new Image();
             _imageDefault.Opacity = 1;
-            _imageDefault.Source = defaultScoruce;
+            _imageDefault.Source = defaultSource;
             Canvas.SetLeft(_imageDefault, 0);
             Canvas.SetTop(_imageDefault, 0);
 
-            _imageHight = new Image();
+            _imageHighlight = new Image();
             // This image starts fully transparent. CreateEllipseTimeLine fades it from 0 to 1 on
             // each 5 s cycle, layered over the default image.
-            _imageHight.Opacity = 0;
-            _imageHight.Source = scorceHight;
-            Canvas.SetLeft(_imageHight, 0);
-            Canvas.SetTop(_imageHight, 0);
+            _imageHighlight.Opacity = 0;
+            _imageHighlight.Source = highlightSource;
+            Canvas.SetLeft(_imageHighlight, 0);
+            Canvas.SetTop(_imageHighlight, 0);
 
             _canvas.Children.Add(_leftPath);
             _canvas.Children.Add(_rightPath);
             _canvas.Children.Add(_ellipseLeft);
             _canvas.Children.Add(_ellipseRight);
             _canvas.Children.Add(_imageDefault);
-            _canvas.Children.Add(_imageHight);
+            _canvas.Children.Add(_imageHighlight);
         }
 
         private void CreateStoryboard()
@@ -174,34 +174,34 @@ namespace DorriRo.Core.Amination
             // new timelines never drive the same properties at once.
             _storyboard.Stop();
 
-            var connection = new TimelineCollection();
-            CreateLeftTimeLine(connection);
-            CreateRightTimeLine(connection);
-            CreateEllipseTimeLine(connection);
-            _storyboard.Children = connection;
+            var timelines = new TimelineCollection();
+            CreateLeftTimeLine(timelines);
+            CreateRightTimeLine(timelines);
+            CreateEllipseTimeLine(timelines);
+            _storyboard.Children = timelines;
         }
 
         /// <summary>
         /// Left line: with x = 400 it runs (5,30) → (18,0) → (383,0), ending at the arrow's left
         /// edge plus the 5 offset.
         /// </summary>
-        private void CreateLeftTimeLine(TimelineCollection connection)
+        private void CreateLeftTimeLine(TimelineCollection timelines)
         {
             var leftFigure = new PathFigure();
-            leftFigure.StartPoint = new Point(0 + _LeftlineOffsetX, _bothHeight);
-            leftFigure.Segments.Add(new LineSegment() { Point = new Point(_bothSides + _LeftlineOffsetX, _LeftlineOffsetY) });
-            leftFigure.Segments.Add(new LineSegment() { Point = new Point(_x - _arrorwWidth / 2 + _LeftlineOffsetX, _LeftlineOffsetY) });
+            leftFigure.StartPoint = new Point(0 + _leftLineOffsetX, _bothHeight);
+            leftFigure.Segments.Add(new LineSegment() { Point = new Point(_bothSides + _leftLineOffsetX, _leftLineOffsetY) });
+            leftFigure.Segments.Add(new LineSegment() { Point = new Point(_x - _arrowWidth / 2 + _leftLineOffsetX, _leftLineOffsetY) });
             var leftGeo = new PathGeometry();
             leftGeo.Figures.Add(leftFigure);
             _leftPath.Data = leftGeo;
 
             // This is the same route shifted up by half the dot size (8), so the dot's vertical
             // center rides on the line.
-            var xFigure = new PathFigure();
-            xFigure.StartPoint = new Point(0 + _LeftlineOffsetX, _bothHeight - _ellipseOffsetY);
-            xFigure.Segments.Add(new LineSegment() { Point = new Point(_bothSides + _LeftlineOffsetX, _LeftlineOffsetY - _ellipseOffsetY) });
-            xFigure.Segments.Add(new LineSegment() { Point = new Point(_x - _arrorwWidth / 2 + _LeftlineOffsetX, _LeftlineOffsetY - _ellipseOffsetY) });
-            var pathGeometry = new PathFigureCollection();
+            var ellipseFigure = new PathFigure();
+            ellipseFigure.StartPoint = new Point(0 + _leftLineOffsetX, _bothHeight - _ellipseOffsetY);
+            ellipseFigure.Segments.Add(new LineSegment() { Point = new Point(_bothSides + _leftLineOffsetX, _leftLineOffsetY - _ellipseOffsetY) });
+            ellipseFigure.Segments.Add(new LineSegment() { Point = new Point(_x - _arrowWidth / 2 + _leftLineOffsetX, _leftLineOffsetY - _ellipseOffsetY) });
+            var ellipseFigures = new PathFigureCollection();
 
             // The X and Y animations share the path and the 5 s duration, so the dot follows the
             // line in step and jumps back to the start each cycle.
@@ -211,11 +211,11 @@ namespace DorriRo.Core.Amination
             Storyboard.SetTarget(leftanimateX, _ellipseLeft);
             Storyboard.SetTargetProperty(leftanimateX, new PropertyPath("(UIElement.RenderTransform).(TranslateTransform.X)"));
             leftanimateX.RepeatBehavior = RepeatBehavior.Forever;
-            pathGeometry.Add(xFigure);
+            ellipseFigures.Add(ellipseFigure);
             var geoPath = new PathGeometry();
-            geoPath.Figures = pathGeometry;
+            geoPath.Figures = ellipseFigures;
             leftanimateX.PathGeometry = geoPath.GetFlattenedPathGeometry();
-            connection.Add(leftanimateX);
+            timelines.Add(leftanimateX);
 
             var leftanimateY = new DoubleAnimationUsingPath();
             leftanimateY.Duration = _duration;
@@ -224,28 +224,28 @@ namespace DorriRo.Core.Amination
             Storyboard.SetTargetProperty(leftanimateY, new PropertyPath("(UIElement.RenderTransform).(TranslateTransform.Y)"));
             leftanimateY.RepeatBehavior = RepeatBehavior.Forever;
             leftanimateY.PathGeometry = geoPath.GetFlattenedPathGeometry();
-            connection.Add(leftanimateY);
+            timelines.Add(leftanimateY);
         }
         /// <summary>
         /// Right line mirrors the left: with an 800-wide canvas and x = 400 it runs (797.5,30) →
         /// (784.5,0) → (419.5,0).
         /// </summary>
-        private void CreateRightTimeLine(TimelineCollection connection)
+        private void CreateRightTimeLine(TimelineCollection timelines)
         {
             var rightFigure = new PathFigure();
             rightFigure.StartPoint = new Point(_canvasWidth - _rightLineOffsetX, _bothHeight);
-            rightFigure.Segments.Add(new LineSegment() { Point = new Point(_canvasWidth - _bothSides - _rightLineOffsetX, _rightLienOffsetY) });
-            rightFigure.Segments.Add(new LineSegment() { Point = new Point(_x + _arrorwWidth / 2 - _rightLineOffsetX, _rightLienOffsetY) });
+            rightFigure.Segments.Add(new LineSegment() { Point = new Point(_canvasWidth - _bothSides - _rightLineOffsetX, _rightLineOffsetY) });
+            rightFigure.Segments.Add(new LineSegment() { Point = new Point(_x + _arrowWidth / 2 - _rightLineOffsetX, _rightLineOffsetY) });
             var rightGeo = new PathGeometry();
             rightGeo.Figures.Add(rightFigure);
             _rightPath.Data = rightGeo;
 
-            var yFigure = new PathFigure();
-            yFigure.StartPoint = new Point(_canvasWidth - _rightLineOffsetX, _bothHeight - _ellipseOffsetY);
-            yFigure.Segments.Add(new LineSegment() { Point = new Point(_canvasWidth - _bothSides - _rightLineOffsetX, _rightLienOffsetY - _ellipseOffsetY) });
-            yFigure.Segments.Add(new LineSegment() { Point = new Point(_x + _arrorwWidth / 2 - _rightLineOffsetX, _rightLienOffsetY - _ellipseOffsetY) });
+            var ellipseFigure = new PathFigure();
+            ellipseFigure.StartPoint = new Point(_canvasWidth - _rightLineOffsetX, _bothHeight - _ellipseOffsetY);
+            ellipseFigure.Segments.Add(new LineSegment() { Point = new Point(_canvasWidth - _bothSides - _rightLineOffsetX, _rightLineOffsetY - _ellipseOffsetY) });
+            ellipseFigure.Segments.Add(new LineSegment() { Point = new Point(_x + _arrowWidth / 2 - _rightLineOffsetX, _rightLineOffsetY - _ellipseOffsetY) });
             var geo = new PathGeometry();
-            geo.Figures.Add(yFigure);
+            geo.Figures.Add(ellipseFigure);
 
             var rightanimateX = new DoubleAnimationUsingPath();
             rightanimateX.Source = PathAnimationSource.X;
@@ -254,7 +254,7 @@ namespace DorriRo.Core.Amination
             Storyboard.SetTargetProperty(rightanimateX, new PropertyPath("(UIElement.RenderTransform).(TranslateTransform.X)"));
             rightanimateX.RepeatBehavior = RepeatBehavior.Forever;
             rightanimateX.PathGeometry = geo;
-            connection.Add(rightanimateX);
+            timelines.Add(rightanimateX);
 
             var rightanimateY = new DoubleAnimationUsingPath();
             rightanimateY.Source = PathAnimationSource.Y;
@@ -263,23 +263,23 @@ namespace DorriRo.Core.Amination
             Storyboard.SetTargetProperty(rightanimateY, new PropertyPath("(UIElement.RenderTransform).(TranslateTransform.Y)"));
             rightanimateY.RepeatBehavior = RepeatBehavior.Forever;
             rightanimateY.PathGeometry = geo;
-            connection.Add(rightanimateY);
+            timelines.Add(rightanimateY);
         }
 
         /// <summary>
         /// The highlight image's opacity runs on the same 5 s cycle as the dots, so the arrow is
         /// brightest as the dots reach it.
         /// </summary>
-        private void CreateEllipseTimeLine(TimelineCollection connection)
+        private void CreateEllipseTimeLine(TimelineCollection timelines)
         {
             var doubleKeyAni = new DoubleAnimation();
             doubleKeyAni.Duration = _duration;
             doubleKeyAni.From = 0;
             doubleKeyAni.To = 1;
-            Storyboard.SetTarget(doubleKeyAni, _imageHight);
+            Storyboard.SetTarget(doubleKeyAni, _imageHighlight);
             Storyboard.SetTargetProperty(doubleKeyAni, new PropertyPath(Image.OpacityProperty));
             doubleKeyAni.RepeatBehavior = RepeatBehavior.Forever;
-            connection.Add(doubleKeyAni);
+            timelines.Add(doubleKeyAni);
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace DorriRo.Core.Amination
             doubleKeyAni.From = 0;
             doubleKeyAni.To = 1;
             doubleKeyAni.RepeatBehavior = RepeatBehavior.Forever;
-            this._imageHight.BeginAnimation(Ellipse.OpacityProperty, doubleKeyAni);
+            this._imageHighlight.BeginAnimation(Ellipse.OpacityProperty, doubleKeyAni);
         }
     }
 }
