@@ -51,25 +51,19 @@ namespace DorriRo.Core.UtilityMethod
         public static double GetDistanceEx(double lat1,double lon1,double lat2,double lon2)
         {
             // Takes the coordinates as given, with no datum conversion.
-            double a = lat1;
-            double b = lon1;
-            double c = lat2;
-            double d = lon2;
-            double dis;
-
             //此公式仅适用于东半球、西半球
 
-            double dlng = Math.Abs(d - b) * Math.PI / 180;//经度差值
-            dis = Math.Abs(c - a) * Math.PI / 180;//纬度差值
+            double dlng = Math.Abs(lon2 - lon1) * Math.PI / 180;//经度差值
+            double dlat = Math.Abs(lat2 - lat1) * Math.PI / 180;//纬度差值
 
-            double dlat = Math.Sin(dis / 2) * Math.Sin(dis / 2) + Math.Cos(a * Math.PI / 180) * Math.Cos(c * Math.PI / 180) * (Math.Sin(dlng / 2) * Math.Sin(dlng / 2));
+            double h = Math.Sin(dlat / 2) * Math.Sin(dlat / 2) + Math.Cos(lat1 * Math.PI / 180) * Math.Cos(lat2 * Math.PI / 180) * (Math.Sin(dlng / 2) * Math.Sin(dlng / 2));
             double dist;
             // h == 1 means antipodal points. sqrt(1 - h) would be zero there, so the central angle
             // is set to π directly, giving about 20037508 m.
-            if (dlat == 1)
+            if (h == 1)
                 dist = Math.PI;
             else
-                dist = 2 * Math.Atan(Math.Sqrt(dlat) / Math.Sqrt(1 - dlat));
+                dist = 2 * Math.Atan(Math.Sqrt(h) / Math.Sqrt(1 - h));
 
             double result = EARTH_RADIUS * dist;
 
@@ -81,7 +75,7 @@ namespace DorriRo.Core.UtilityMethod
         /// </summary>
         private static double Rad(double d)
         {
-            return (double)d * Math.PI / 180.0;
+            return d * Math.PI / 180.0;
         }
     }
 

@@ -51,9 +51,9 @@ namespace DorriRo.Core.UtilityMethod
             // gps = 2·gcj − Transform(gcj). It is approximate, because the shift at the true GPS
             // point differs slightly. Outside the box the input comes back unchanged.
             MapPoint gps = Transform(lat, lon);
-            double lontitude = lon * 2 - gps.Lon;
+            double longitude = lon * 2 - gps.Lon;
             double latitude = lat * 2 - gps.Lat;
-            return new MapPoint(latitude, lontitude);
+            return new MapPoint(latitude, longitude);
         }
 
         /// <summary>
@@ -66,13 +66,13 @@ namespace DorriRo.Core.UtilityMethod
         {
             // The input order is longitude then latitude, so index 1 is parsed as latitude.
             // Anything other than exactly two parseable parts returns null.
-            string[] datashuzu = xy.Split(new char[] { ',' });
+            string[] lonlat = xy.Split(new char[] { ',' });
             double lat = 0;
             double lon = 0;
             //判断只有数组中只有一组经纬度即两个数时，才进行转换
-            if (datashuzu != null && datashuzu.Length == 2)
+            if (lonlat != null && lonlat.Length == 2)
             {
-                if (double.TryParse(datashuzu[1], out lat) && double.TryParse(datashuzu[0], out lon))
+                if (double.TryParse(lonlat[1], out lat) && double.TryParse(lonlat[0], out lon))
                 {
                     return Gcj02_To_Gps84(lat, lon);
                 }
