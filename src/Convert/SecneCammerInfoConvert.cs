@@ -26,13 +26,13 @@ namespace DorriRo.Core.Convert
 
                         MemoryStream ms = new MemoryStream(bytes);
 
-                        ImageSourceConverter ImageConverter = new ImageSourceConverter();
+                        ImageSourceConverter imageConverter = new ImageSourceConverter();
 
                         // Decodes the image from the in-memory stream.
-                        var ImageConverterFrom = ImageConverter.ConvertFrom(ms);
-                        if (ImageConverterFrom != null)
+                        var imageSource = imageConverter.ConvertFrom(ms);
+                        if (imageSource != null)
                         {
-                            return ImageConverterFrom as ImageSource;
+                            return imageSource as ImageSource;
                         }
                     }
                 }

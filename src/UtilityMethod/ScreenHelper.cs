@@ -84,19 +84,19 @@ namespace DorriRo.Core.UtilityMethod
                     window.Width = image.Width - window.X;
                 if (window.Y + window.Height > image.Height)
                     window.Height = image.Height - window.Y;
-                System.Drawing.Image wordBitmap = new System.Drawing.Bitmap(window.Width, window.Height);
-                System.Drawing.Graphics wordGraphics = System.Drawing.Graphics.FromImage(wordBitmap);
+                System.Drawing.Image cropBitmap = new System.Drawing.Bitmap(window.Width, window.Height);
+                System.Drawing.Graphics cropGraphics = System.Drawing.Graphics.FromImage(cropBitmap);
                 //画布清空为透明背景   
-                wordGraphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
-                wordGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-                wordGraphics.Clear(System.Drawing.Color.Transparent);
+                cropGraphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
+                cropGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+                cropGraphics.Clear(System.Drawing.Color.Transparent);
                 //把原始图像的指定区域绘制到新画布上   
-                wordGraphics.DrawImage(image,
+                cropGraphics.DrawImage(image,
              new System.Drawing.Rectangle(0, 0, window.Width, window.Height),
              new System.Drawing.Rectangle(window.X, window.Y, window.Width, window.Height),
              System.Drawing.GraphicsUnit.Pixel);
-                wordGraphics.Dispose();
-                return wordBitmap;
+                cropGraphics.Dispose();
+                return cropBitmap;
             }
             return null;
         }

@@ -10,7 +10,7 @@ namespace DorriRo.Core.UtilityMethod
     {
         public static bool ImageScreenshot(FrameworkElement element, string savePath)
         {
-            bool isCompeleted = false;
+            bool isCompleted = false;
             try
             {
                 // Painting through a VisualBrush at (0,0) keeps the element's offset within its
@@ -30,20 +30,20 @@ namespace DorriRo.Core.UtilityMethod
                 RenderTargetBitmap renderTargetBitmap = new RenderTargetBitmap((int)element.ActualWidth, (int)element.ActualHeight, 96, 96, PixelFormats.Pbgra32);
                 renderTargetBitmap.Render(drawingVisual);
                 // Always encodes JPEG, whatever extension savePath has.
-                BitmapEncoder pngImage = new JpegBitmapEncoder();
-                pngImage.Frames.Add(BitmapFrame.Create(renderTargetBitmap));
+                BitmapEncoder jpegEncoder = new JpegBitmapEncoder();
+                jpegEncoder.Frames.Add(BitmapFrame.Create(renderTargetBitmap));
                 // An existing file at savePath is overwritten.
                 using (Stream stm = new FileStream(savePath, FileMode.Create, FileAccess.Write))
                 {
-                    pngImage.Save(stm);
+                    jpegEncoder.Save(stm);
                 }
-                isCompeleted = true;
+                isCompleted = true;
             }
             catch (Exception e)
             {
                 throw e;
             }
-            return isCompeleted;
+            return isCompleted;
         }
     }
 }
