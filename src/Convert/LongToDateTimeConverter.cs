@@ -8,15 +8,14 @@ namespace DorriRo.Core.Convert
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            long _value = -1;
+            long longValue = -1;
             if (value != null)
             {
                 // Only values whose text parses as a long are converted; null or unparsable input
                 // gives null.
-                if (long.TryParse(value.ToString(), out _value))
+                if (long.TryParse(value.ToString(), out longValue))
                 {
-                    DateTime? dt = TimeHelper.UtcTimeToDateTime(_value);
-                    return dt;
+                    return TimeHelper.UtcTimeToDateTime(longValue);
                 }
             }
             return null;
@@ -35,11 +34,7 @@ namespace DorriRo.Core.Convert
             // Only a DateTime is converted back to a long; any other value gives null.
             if (value != null && value is DateTime)
             {
-                var date = (DateTime)value;
-
-                long longValue = TimeHelper.DateTimeToUtcTime(date);
-
-                return longValue;
+                return TimeHelper.DateTimeToUtcTime((DateTime)value);
             }
             else
             {

@@ -20,7 +20,7 @@ namespace DorriRo.Core.Convert
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            System.Windows.Window win = value as System.Windows.Window;
+            Window win = value as Window;
             try
             {
                 VisualBrush visualBrush = new VisualBrush();

@@ -7,7 +7,7 @@ using DorriRo.Model.Video;
 
 namespace DorriRo.Core.Drag
 {
-    //// <summary>
+    /// <summary>
     /// DragChanGrounpTreeItem.xaml 的交互逻辑
     /// </summary>
     public partial class DragChanGrounpTreeItem : UserControl
@@ -39,16 +39,13 @@ namespace DorriRo.Core.Drag
              new Typeface(fontFamily, fontStyle, fontWeight, fontStretch),
              FontSize,
              Brushes.White);
-            Size textSize = new Size(formattedText.Width, formattedText.Height);
-
-            return textSize.Width;
+            return formattedText.Width;
         }
         public double GetControlWidth(string txt)
         {
             // Adds a fixed 24 to the measured text width, e.g. text 100 wide gives a control width
             // of 124.
-            double a = this.GetTextDisplayWidth(this.lblChanName, txt) + 20+4;
-            return a;
+            return this.GetTextDisplayWidth(this.lblChanName, txt) + 20+4;
         }
     }
 }

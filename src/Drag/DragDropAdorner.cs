@@ -45,9 +45,9 @@ namespace DorriRo.Core.Drag
                     // instead of copying its own visual, so the preview shows only the name.
                     if (this.mDraggedElement is TreeViewItem)//增加通道树形列表时因为样式不一样，造成了不适用，需要单写
                     {
-                        if (this.mDraggedElement.DataContext is DorriRo.Model.Video.ChannelInfo)
+                        if (this.mDraggedElement.DataContext is ChannelInfo)
                         {
-                            DorriRo.Model.Video.ChannelInfo channel = this.mDraggedElement.DataContext as DorriRo.Model.Video.ChannelInfo;
+                            ChannelInfo channel = this.mDraggedElement.DataContext as ChannelInfo;
                             DragTreeItem dragTreeItem = new DragTreeItem();
                             dragTreeItem.DataContext = this.mDraggedElement.DataContext;
                             // The width comes from the name text plus a fixed margin, and the
@@ -56,9 +56,9 @@ namespace DorriRo.Core.Drag
                             rectangle = new Rect(position.X, position.Y, txtWidth, 20);
                             drawingContext.DrawRectangle(new VisualBrush(dragTreeItem), new Pen(Brushes.Transparent, 0), rectangle);
                         }
-                        else if(this.mDraggedElement.DataContext is DorriRo.Model.Video.ChanGroupInfo )
+                        else if(this.mDraggedElement.DataContext is ChanGroupInfo)
                         {
-                            DorriRo.Model.Video.ChanGroupInfo channelGroup = this.mDraggedElement.DataContext as DorriRo.Model.Video.ChanGroupInfo;
+                            ChanGroupInfo channelGroup = this.mDraggedElement.DataContext as ChanGroupInfo;
                             DragChanGrounpTreeItem dragTreeItem = new DragChanGrounpTreeItem();
                             dragTreeItem.DataContext = this.mDraggedElement.DataContext;
                             double txtWidth = dragTreeItem.GetControlWidth(channelGroup?.NodeName);

@@ -7,7 +7,7 @@ using DorriRo.Model.Video;
 
 namespace DorriRo.Core.Drag
 {
-    //// <summary>
+    /// <summary>
     /// DragTreeItem.xaml 的交互逻辑
     /// </summary>
     public partial class DragTreeItem : UserControl
@@ -31,17 +31,14 @@ namespace DorriRo.Core.Drag
              new Typeface(fontFamily, fontStyle, fontWeight, fontStretch),
              FontSize,
              Brushes.Black);
-            Size textSize = new Size(formattedText.Width, formattedText.Height);
-
-            return textSize.Width;
+            return formattedText.Width;
         }
 
         public double GetControlWidth(string txt)
         {
             // Adds a fixed 24 to the measured text width, e.g. text 80 wide gives a control width
             // of 104.
-            double a = this.GetTextDisplayWidth(this.lblChanName, txt)+20 + 4;
-            return a;
+            return this.GetTextDisplayWidth(this.lblChanName, txt)+20 + 4;
         }
     }
 }

@@ -17,7 +17,7 @@ namespace DorriRo.Core.UtilityMethod
         public static bool IsExists(this Window win)
         {
             bool result = false;
-            Window[] list = System.Windows.Application.Current.Windows.Cast<System.Windows.Window>().ToArray<Window>();
+            Window[] list = Application.Current.Windows.Cast<Window>().ToArray();
             foreach (var item in list)
             {
                 if (item == win)
@@ -153,11 +153,11 @@ namespace DorriRo.Core.UtilityMethod
         }
 
         /// <summary>
-        /// The casts send Skip and Count to their LINQ versions, which run over the same items.
+        /// The same for an ObservableCollection.
         /// </summary>
         public static IEnumerable<T> TakeLast<T>(this System.Collections.ObjectModel.ObservableCollection<T> source, int N)
         {
-            return ((IEnumerable<T>)source).Skip(Math.Max(0, ((IEnumerable<T>)source).Count() - N));
+            return source.Skip(Math.Max(0, source.Count() - N));
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace DorriRo.Core.UtilityMethod
             var temp = new StringBuilder(500);
             // Values longer than the 500 character buffer come back truncated. A missing key or
             // section gives an empty string.
-            int i = GetPrivateProfileString(Section, Key, "", temp, 500, this.iniPath);
+            GetPrivateProfileString(Section, Key, "", temp, 500, this.iniPath);
             return temp.ToString();
         }
 
@@ -106,7 +106,7 @@ namespace DorriRo.Core.UtilityMethod
         public string IniReadValue(string Section, string Key, string defaultValue)
         {
             var temp = new StringBuilder(500);
-            int i = GetPrivateProfileString(Section, Key, defaultValue, temp, 500, this.iniPath);
+            GetPrivateProfileString(Section, Key, defaultValue, temp, 500, this.iniPath);
             //写入默认值
             if (!iniExists && temp.ToString() == defaultValue)
             {

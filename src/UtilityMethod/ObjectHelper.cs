@@ -127,11 +127,9 @@ namespace DorriRo.Core.UtilityMethod
         {
             try
             {
-                Type Ts = obj.GetType();
                 // Reads a public property, not a field. A null obj, an unknown name or a getter
                 // that throws all return null.
-                object v = Ts.GetProperty(fieldName).GetValue(obj, null);
-                return v;
+                return obj.GetType().GetProperty(fieldName).GetValue(obj, null);
             }
             catch
             {

@@ -53,8 +53,7 @@ namespace DorriRo.Core.UtilityMethod
             // Points are X = longitude, Y = latitude. Counts the polygon edges crossed by a ray
             // from the point toward larger longitude; an odd count means the point is inside.
             int iSum = 0;
-            int iCount = 0;
-            iCount = points.Count;
+            int iCount = points.Count;
             // Fewer than three vertices cannot enclose an area.
             if (iCount < 3)
             {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.IO.IsolatedStorage;
-using System.Net.Http;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows;
@@ -13,7 +12,6 @@ using System.Windows.Interop;
 using System.Windows.Controls;
 using DorriRo.Log;
 using DorriRo.Model.Sys;
-using Microsoft.SqlServer.Server;
 
 namespace DorriRo.Core.UtilityMethod
 {
@@ -28,7 +26,6 @@ namespace DorriRo.Core.UtilityMethod
         [DllImport("user32.dll", EntryPoint = "keybd_event")]
         private static extern void keybd_event(byte bVk, byte bScan, uint dwFlags, IntPtr dwExtraInfo);
         private const int VK_SNAPSHOT = 0x2C;  //截屏键（Print Screen SysRq）  
-        private Screen[] screen = Screen.AllScreens;
         public static int ScreenCount { get => Screen.AllScreens.Length; }
         /// <summary>
         /// One monitor centres the window. Two monitors open it at the top of the second one, at x

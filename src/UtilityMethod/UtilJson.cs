@@ -26,7 +26,6 @@ namespace DorriRo.Core.UtilityMethod
         public static List<T> ConvertToObjectList<T>(string resultJson)
         {
             List<T> ts = new List<T>();
-            Type type = typeof(T);
             object obj = null;
 
             //判断后端返回的是否为json数组类型
@@ -250,7 +249,6 @@ namespace DorriRo.Core.UtilityMethod
         public static List<T> ConvertToObjectListEx<T>(string resultJson)
         {
             List<T> ts = new List<T>();
-            Type type = typeof(T);
             object obj = null;
 
             //判断后端返回的是否为json数组类型
