@@ -68,20 +68,20 @@ namespace DorriRo.Core.UtilityMethod
         /// 图片剪切 
         /// </summary> 
         /// <param name="image"></param> 
-        /// <param name="window"></param>
+        /// <param name="rect"></param>
         /// <returns></returns> 
-        private static System.Drawing.Image cutPicture(System.Drawing.Image image, Int32Rect window)
+        private static System.Drawing.Image cutPicture(System.Drawing.Image image, Int32Rect rect)
         {
             if (image != null)
             {
                 // Shrinks the crop so it ends at the image edge. For example, width 1920, X 1800
                 // and Width 300 give Width 120. X and Y themselves must already lie inside the
                 // image.
-                if (window.X + window.Width > image.Width)
-                    window.Width = image.Width - window.X;
-                if (window.Y + window.Height > image.Height)
-                    window.Height = image.Height - window.Y;
-                System.Drawing.Image cropBitmap = new System.Drawing.Bitmap(window.Width, window.Height);
+                if (rect.X + rect.Width > image.Width)
+                    rect.Width = image.Width - rect.X;
+                if (rect.Y + rect.Height > image.Height)
+                    rect.Height = image.Height - rect.Y;
+                System.Drawing.Image cropBitmap = new System.Drawing.Bitmap(rect.Width, rect.Height);
                 System.Drawing.Graphics cropGraphics = System.Drawing.Graphics.FromImage(cropBitmap);
                 //画布清空为透明背景   
                 cropGraphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
@@ -89,8 +89,8 @@ namespace DorriRo.Core.UtilityMethod
                 cropGraphics.Clear(System.Drawing.Color.Transparent);
                 //把原始图像的指定区域绘制到新画布上   
                 cropGraphics.DrawImage(image,
-             new System.Drawing.Rectangle(0, 0, window.Width, window.Height),
-             new System.Drawing.Rectangle(window.X, window.Y, window.Width, window.Height),
+             new System.Drawing.Rectangle(0, 0, rect.Width, rect.Height),
+             new System.Drawing.Rectangle(rect.X, rect.Y, rect.Width, rect.Height),
              System.Drawing.GraphicsUnit.Pixel);
                 cropGraphics.Dispose();
                 return cropBitmap;

@@ -218,8 +218,8 @@ namespace DorriRo.Core.UtilityMethod
                     // TypeName is required, and the class DorriRo.Model.Marker.<TypeName> is
                     // matched case-insensitively. A missing or unknown name throws at this line or
                     // the next and is rewrapped.
-                    string type1 = jo.GetValue("TypeName").Value<string>();
-                    obj = assembly.CreateInstance(string.Format("DorriRo.Model.Marker.{0}", type1), true);
+                    string typeName = jo.GetValue("TypeName").Value<string>();
+                    obj = assembly.CreateInstance(string.Format("DorriRo.Model.Marker.{0}", typeName), true);
                     Type type = obj.GetType();
                     foreach (var item in jo.Properties())
                     {
